@@ -177,7 +177,7 @@ namespace SollaDex
                             Label labelSec2 = new Label();
                             SetLabelCommonProperties(labelSec2, borderStyle);
 
-                            LoadLabelMirrorSection(labelSec, labelSec2, cmsMenu, false);
+                            LoadLabelMirrorSection(labelSec, labelSec2, cmsMenu, true);
 
                             labelSec.Name = "Mirror" + labelSec.Name;
                             pnlRecord.Controls.Add(labelSec2);
@@ -188,7 +188,7 @@ namespace SollaDex
                             MirrorLabel mirrorLabel = new MirrorLabel();
                             SetLabelCommonProperties(mirrorLabel, borderStyle);
 
-                            LoadLabelMirrorSection(labelSec, mirrorLabel, cmsMenu, true);
+                            LoadLabelMirrorSection(labelSec, mirrorLabel, cmsMenu, false);
 
                             labelSec.Name = "Mirror" + labelSec.Name;
                             pnlRecord.Controls.Add(mirrorLabel);
@@ -1197,9 +1197,10 @@ namespace SollaDex
             double w = sinTheta + smallH;
             double h = smallW + cosTheta;
 
-            // Rounded up so the turned corners are never clipped by one pixel.
-            int inWidth = (int)System.Math.Ceiling(w);
-            int inHeight = (int)System.Math.Ceiling(h);
+            // Rounded up so the turned corners are never clipped by one pixel, once the noise of
+            // sin and cos (cos 90 degrees is not exactly 0) is rounded off.
+            int inWidth = (int)System.Math.Ceiling(System.Math.Round(w, 6));
+            int inHeight = (int)System.Math.Ceiling(System.Math.Round(h, 6));
 
             var bmpResult = new System.Drawing.Bitmap(inWidth, inHeight);
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmpResult))
