@@ -829,6 +829,8 @@ namespace SollaDex
             g.DrawRectangle(borderPen, rectangle.X + rectangle.Width / 2 - width / 2, top, width, height);
             Brush bush = new SolidBrush(Color.White);
             g.FillRectangle(bush, rectangle.X + rectangle.Width / 2 - width / 2, top, width, height);
+            borderPen.Dispose();
+            bush.Dispose();
         }
 
         /// <summary>
@@ -845,12 +847,15 @@ namespace SollaDex
             Rectangle r2 = new Rectangle(rectangle.X + rectangle.Width - width, rectangle.Y, width, rectangle.Height);
             g.DrawRectangle(borderPen, r2);
             g.FillRectangle(bush, r2);
+            borderPen.Dispose();
+            bush.Dispose();
         }
 
         public static void DrawLine(Graphics g, Rectangle r)
         {
             Pen borderPen = new Pen(Color.Black, 0.1F);
             g.DrawLine(borderPen, PageSetup.LeftOffset, r.Y, PageSetup.LeftOffset + GetFirstSectionWidth(), r.Y);
+            borderPen.Dispose();
         }
 
         /// <summary>
@@ -872,6 +877,7 @@ namespace SollaDex
                 {
                     hatchStyle = HatchStyle.BackwardDiagonal;
                 }
+                bush.Dispose();
                 bush = new HatchBrush(hatchStyle, foreColor, color);
             }
             Pen borderPen = new Pen(System.Drawing.Color.Black, 0.01F);
@@ -881,6 +887,8 @@ namespace SollaDex
             {
                 g.DrawRectangle(borderPen, r);
             }
+            borderPen.Dispose();
+            bush.Dispose();
         }
 
         public static void FillRectangle(Graphics g, Rectangle r, Color color)
@@ -893,6 +901,8 @@ namespace SollaDex
             {
                 g.DrawRectangle(borderPen, r);
             }
+            borderPen.Dispose();
+            bush.Dispose();
         }
 
         /// <summary>
@@ -914,11 +924,15 @@ namespace SollaDex
             //////// a more thick font for printing
             System.Drawing.Font font = new System.Drawing.Font("Helvetica LT Condensed", f.Size, System.Drawing.FontStyle.Bold); 
 
-            g.DrawString(str, font, new SolidBrush(color), (float)startLeft, (float)startTop, sf);
+            Brush brush = new SolidBrush(color);
+            g.DrawString(str, font, brush, (float)startLeft, (float)startTop, sf);
 
-            g.DrawString(str, f, new SolidBrush(Color.Black), (float)startLeft, (float)startTop, sf);
+            g.DrawString(str, f, Brushes.Black, (float)startLeft, (float)startTop, sf);
 
             g.Restore(ss);
+            font.Dispose();
+            brush.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>
@@ -952,6 +966,7 @@ namespace SollaDex
 
             StringFormat sf = new StringFormat();
             sf.Alignment = alignment;
+            Brush brush = new SolidBrush(color);
 
             // The first line is drawn bold in its own strip. The remaining text keeps its leading
             // newline and is drawn over the full box, which pushes it below the bold line.
@@ -974,16 +989,19 @@ namespace SollaDex
                 SizeF size1 = g.MeasureString(rect1String, f1);
 
                 RectangleF rect11 = new RectangleF(left,top, r.Width, size1.Height);
-                g.DrawString(rect1String, f1, new SolidBrush(color), rect11, sf);
+                g.DrawString(rect1String, f1, brush, rect11, sf);
+                f1.Dispose();
 
                 rect1 = new RectangleF(left, top, r.Width, r.Height - size1.Height);
             }
 
                  
-            g.DrawString(str, f, new SolidBrush(color), rect1, sf);
+            g.DrawString(str, f, brush, rect1, sf);
 
 
             g.Restore(ss);
+            brush.Dispose();
+            sf.Dispose();
         }
 
 
@@ -1010,8 +1028,10 @@ namespace SollaDex
 
             g.TranslateTransform(x, y);   //points      
             g.RotateTransform(270);
-            g.DrawString(str, f, new SolidBrush(color), 0, 0);
+            Brush brush = new SolidBrush(color);
+            g.DrawString(str, f, brush, 0, 0);
             g.Restore(ss);
+            brush.Dispose();
         }
 
         public static void CenterVertCharacter(Graphics g, Color color, Rectangle r, Font f, string str)
@@ -1033,11 +1053,14 @@ namespace SollaDex
 
             ////font for printing
             System.Drawing.Font font = new System.Drawing.Font("Helvetica LT Condensed", f.Size, System.Drawing.FontStyle.Bold); 
-            g.DrawString(str, font, (new SolidBrush(color)), 0, 0);
+            Brush brush = new SolidBrush(color);
+            g.DrawString(str, font, brush, 0, 0);
 
-            g.DrawString(str, f, (new SolidBrush(Color.Black)), 0, 0);
+            g.DrawString(str, f, Brushes.Black, 0, 0);
 
             g.Restore(ss);
+            font.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -1081,6 +1104,7 @@ namespace SollaDex
 
             StringFormat sf = new StringFormat();
             sf.Alignment = alignment;
+            Brush brush = new SolidBrush(color);
 
             g.TranslateTransform(x, y);
             g.RotateTransform(180);
@@ -1105,13 +1129,16 @@ namespace SollaDex
                 Font f1 = new Font(f.FontFamily.Name, f.Size, f.Style | FontStyle.Bold);
 
                 SizeF size1 = g.MeasureString(rect1String, f1);
-                g.DrawString(rect1String, f1, new SolidBrush(color), left, pad, sf);
+                g.DrawString(rect1String, f1, brush, left, pad, sf);
+                f1.Dispose();
             }
 
 
-            g.DrawString(str, f, new SolidBrush(color), left, pad, sf);
+            g.DrawString(str, f, brush, left, pad, sf);
 
             g.Restore(ss);
+            brush.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>
@@ -1142,11 +1169,15 @@ namespace SollaDex
 
             ////font for printing
             System.Drawing.Font font = new System.Drawing.Font("Helvetica LT Condensed", f.Size, System.Drawing.FontStyle.Bold); 
-            g.DrawString(str, font, (new SolidBrush(color)), 0, r.Height / 2 - (int)size.Height / 2, sf);
+            Brush brush = new SolidBrush(color);
+            g.DrawString(str, font, brush, 0, r.Height / 2 - (int)size.Height / 2, sf);
 
-            g.DrawString(str, f, (new SolidBrush(Color.Black)), 0, r.Height / 2 - (int)size.Height / 2, sf);
+            g.DrawString(str, f, Brushes.Black, 0, r.Height / 2 - (int)size.Height / 2, sf);
 
             g.Restore(ss);
+            font.Dispose();
+            brush.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>
@@ -1341,6 +1372,8 @@ namespace SollaDex
 
             Graphics g = Graphics.FromImage(adjustedImage);
             g.DrawImage(resizedImage, r, r.X, r.Y, r.Width, r.Height, GraphicsUnit.Pixel, attributes);
+            g.Dispose();
+            attributes.Dispose();
 
             return adjustedImage;
         }
@@ -1404,8 +1437,9 @@ namespace SollaDex
 
             graphics.DrawString("Page " + printPageIndex,
                                    printFont ,
-                                   new SolidBrush(Color.Black),
+                                   Brushes.Black,
                                    new PointF(11,200));
+            printFont.Dispose();
         }
 
         /// <summary>
