@@ -51,15 +51,15 @@ namespace SollaDex
             string Facing = "Single";
             string Activetabs = "No";
             if (LabelSectionList.Count > 0) {
-                // Only the first section decides facing: effect 2 or 3 there means double-sided,
-                // any other value or no sections means single.
-                if (LabelSectionList[0].SectionEffectID.Equals(2) || LabelSectionList[0].SectionEffectID.Equals(3)) {
+                // Only the first section decides facing: Mirror Text or Mirror Character there means
+                // double-sided, any other effect or no sections means single.
+                if (LabelSectionList[0].SectionEffectID.Equals((int)Enum_SectionEffect.MirrorText) || LabelSectionList[0].SectionEffectID.Equals((int)Enum_SectionEffect.MirrorCharacter)) {
                     Facing = "Double";
                 }
-                // Tabs count as active only when no section has effect 4; with no sections at all
-                // this stays "No".
+                // Tabs count as active only when no section is Blank; with no sections at all this
+                // stays "No".
                 if (LabelSectionList.Where(delegate(LabelSectionEntity lse) {
-                    return lse.SectionEffectID.Equals(4);
+                    return lse.SectionEffectID.Equals((int)Enum_SectionEffect.Blank);
                 }).Count().Equals(0)) {
                     Activetabs = "Yes";
                 }
@@ -93,13 +93,13 @@ namespace SollaDex
                         case "characters":
                             objectType = Utlities.GetCharacterType((Enum_CharacterType) Convert.ToInt32(column["charactertypeid"])); break;
                         case "barcode":
-                            objectType = "BarCode"; break;
+                            objectType = Utlities.TOOLTIP_BARCODE; break;
                         case "image":
-                            objectType = "Image"; break;
+                            objectType = Utlities.TOOLTIP_IMAGE; break;
                         case "color":
                             objectType = Utlities.TOOLTIP_COLOR; break;
                         case "blank":
-                            objectType = "Blank"; break;
+                            objectType = Utlities.TOOLTIP_BLANK; break;
                         // An unknown content type keeps the previous row's type text, since
                         // objectType is not reset per row.
                         default:
