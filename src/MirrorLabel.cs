@@ -16,7 +16,7 @@ namespace SollaDex
             sf.LineAlignment = StringAlignment.Center;
 
             e.Graphics.TranslateTransform(this.Width / 2, this.Height / 2);
-            e.Graphics.RotateTransform(180);
+            e.Graphics.RotateTransform(Utlities.ANGLE_180);
             e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), 0, 0, sf);
         }
     }

@@ -1027,7 +1027,7 @@ namespace SollaDex
             int y = rotatedR.Y + rotatedR.Height / 2 + (int)(size.Width / 2);
 
             g.TranslateTransform(x, y);   //points      
-            g.RotateTransform(270);
+            g.RotateTransform(ANGLE_270);
             Brush brush = new SolidBrush(color);
             g.DrawString(str, f, brush, 0, 0);
             g.Restore(ss);
@@ -1049,7 +1049,7 @@ namespace SollaDex
 
             g.TranslateTransform(x, y);
 
-            g.RotateTransform(270);
+            g.RotateTransform(ANGLE_270);
 
             ////font for printing
             System.Drawing.Font font = new System.Drawing.Font("Helvetica LT Condensed", f.Size, System.Drawing.FontStyle.Bold); 
@@ -1107,7 +1107,7 @@ namespace SollaDex
             Brush brush = new SolidBrush(color);
 
             g.TranslateTransform(x, y);
-            g.RotateTransform(180);
+            g.RotateTransform(ANGLE_180);
 
 
             // With highlight on, only the first line is drawn in bold. The rest keeps its leading
@@ -1165,7 +1165,7 @@ namespace SollaDex
             sf.Alignment = alignment;
 
             g.TranslateTransform(x, y);
-            g.RotateTransform(180);
+            g.RotateTransform(ANGLE_180);
 
             ////font for printing
             System.Drawing.Font font = new System.Drawing.Font("Helvetica LT Condensed", f.Size, System.Drawing.FontStyle.Bold); 
