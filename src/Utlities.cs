@@ -1281,12 +1281,12 @@ namespace SollaDex
          
         /// <summary>
         /// Picks a print size from the column width and text length. Up to two characters gets
-        /// large glyphs (18 to 44), and longer text gets 16 or 20. Other widths keep
-        /// MIN_IMAGE_WIDTH as the size.
+        /// large glyphs (18 to 44), and longer text gets 16 or 20. Other widths keep 10 as the
+        /// size.
         /// </summary>
         public static Font GetPrintFont(Font font ,int columnWidth,string text)
         {
-            int fontSize = MIN_IMAGE_WIDTH;
+            int fontSize = 10;
 
             if (text.Length > 2)
             {
@@ -1296,7 +1296,7 @@ namespace SollaDex
                          fontSize = 16;
                          break;
                     case (int)Options.Enum_ColumnWidth.Width_12mm:
-                         fontSize =DEFAULT_PREVIEW_LABEL_WIDTH;
+                         fontSize = 20;
                          break;
                 }
 
@@ -1304,7 +1304,7 @@ namespace SollaDex
                 // switch.
                 if (columnWidth >= (int)Options.Enum_ColumnWidth.Width_16mm)
                 {
-                    fontSize = DEFAULT_PREVIEW_LABEL_WIDTH;
+                    fontSize = 20;
                 } 
             }
             else
