@@ -19,15 +19,15 @@ namespace SollaDex
     {    
         public static Color CHARACTER_DEFAULT_FORECOLOR = Color.Black;
         public static Color CHARACTER_DEFAULT_BACKCOLOR = Color.Silver;
-        public static Font CHARACTER_DEFAULT_FONT = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point,((System.Byte)(0))); 
+        public static Font CHARACTER_DEFAULT_FONT = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point, 0); 
 
         public static Color YEAR_DEFAULT_FORECOLOR = Color.Black;
         public static Color YEAR_DEFAULT_BACKCOLOR = Color.Yellow;
-        public static Font YEAR_DEFAULT_FONT = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+        public static Font YEAR_DEFAULT_FONT = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point, 0);
 
         public static Color MONTH_DEFAULT_FORECOLOR =Color.Black;
         public static Color MONTH_DEFAULT_BACKCOLOR =Color.Violet;
-        public static Font MONTH_DEFAULT_FONT = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+        public static Font MONTH_DEFAULT_FONT = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point, 0);
 
 
         public static Color COLOR_DEFAULT_BACKCOLOR = Color.Orange;
@@ -340,7 +340,7 @@ namespace SollaDex
                 Font f = new Font(new FontFamily(style[0]), float.Parse(style[2]), fStyle);
                 return f;
             }
-            return new Font(new FontFamily("Microsoft Sans Serif"), float.Parse("8"), FontStyle.Regular);
+            return new Font(new FontFamily("Microsoft Sans Serif"), 8, FontStyle.Regular);
         }
 
         /// <summary>
@@ -550,7 +550,7 @@ namespace SollaDex
         {
             if (Master.Label_Data != null && Master.Label_Data.Rows.Count > 0 && Master.Section_Columns.Rows.Count > 0)
             {
-                int count = Convert.ToInt32(Master.Label_Data.Rows.Count / Master.Section_Columns.Rows.Count);
+                int count = Master.Label_Data.Rows.Count / Master.Section_Columns.Rows.Count;
                 int result = count / PAGE_SIZE;
                 int remainder = count % PAGE_SIZE;
                 if (remainder.CompareTo(0).Equals(1))
@@ -569,7 +569,7 @@ namespace SollaDex
         {
             if (Master.Label_Data != null && Master.Label_Data.Rows.Count > 0 && columncount > 0)
             {
-                int count = Convert.ToInt32(Master.Label_Data.Rows.Count / columncount);
+                int count = Master.Label_Data.Rows.Count / columncount;
                 int result = count / PAGE_SIZE;
                 int remainder = count % PAGE_SIZE;
                 if (remainder.CompareTo(0).Equals(1))
@@ -925,9 +925,9 @@ namespace SollaDex
             System.Drawing.Font font = new System.Drawing.Font("Helvetica LT Condensed", f.Size, System.Drawing.FontStyle.Bold); 
 
             Brush brush = new SolidBrush(color);
-            g.DrawString(str, font, brush, (float)startLeft, (float)startTop, sf);
+            g.DrawString(str, font, brush, startLeft, startTop, sf);
 
-            g.DrawString(str, f, Brushes.Black, (float)startLeft, (float)startTop, sf);
+            g.DrawString(str, f, Brushes.Black, startLeft, startTop, sf);
 
             g.Restore(ss);
             font.Dispose();
@@ -1433,7 +1433,7 @@ namespace SollaDex
         {
 
             // The font is used to draw the page number.
-            Font printFont = new Font("Microsoft Sans Serif", 8, FontStyle.Regular, GraphicsUnit.Point,((System.Byte)(0)));
+            Font printFont = new Font("Microsoft Sans Serif", 8, FontStyle.Regular, GraphicsUnit.Point, 0);
 
             graphics.DrawString("Page " + printPageIndex,
                                    printFont ,
