@@ -337,8 +337,7 @@ namespace SollaDex
                             break;
                     }
                 }
-                Font f = new Font(new FontFamily(style[0]), float.Parse(style[2]), fStyle);
-                return f;
+                return new Font(new FontFamily(style[0]), float.Parse(style[2]), fStyle);
             }
             return new Font(new FontFamily("Microsoft Sans Serif"), 8, FontStyle.Regular);
         }
@@ -363,8 +362,7 @@ namespace SollaDex
         public static Color GetColor(string rgb)
         {
             string[] color = rgb.Split(SEPERATOR_CHAR_COLOR);
-            Color color1 = Color.FromArgb(Convert.ToInt32(color[0]), Convert.ToInt32(color[1]), Convert.ToInt32(color[2]));
-            return color1;
+            return Color.FromArgb(Convert.ToInt32(color[0]), Convert.ToInt32(color[1]), Convert.ToInt32(color[2]));
         }
 
         /// <summary>
@@ -481,14 +479,13 @@ namespace SollaDex
 
         public static string ValidateContent(ContentEntity contentEntity)
         {
-            string strError = string.Empty;
             ColumnTypeEntity columnType = DataSourceManager.GetColumnType(contentEntity.ColumnTypeID);
             if (contentEntity.Content.Length < columnType.MinContentWidth)
             {
                 return string.Format(MessageManager.CONTENT_MIN_LENGTH, columnType.MinContentWidth);
             }
 
-            return strError;
+            return string.Empty;
         }
 
         /// <summary>
@@ -1128,7 +1125,6 @@ namespace SollaDex
 
                 Font f1 = new Font(f.FontFamily.Name, f.Size, f.Style | FontStyle.Bold);
 
-                SizeF size1 = g.MeasureString(rect1String, f1);
                 g.DrawString(rect1String, f1, brush, left, pad, sf);
                 f1.Dispose();
             }
