@@ -58,9 +58,7 @@ namespace SollaDex
                 }
                 // Tabs count as active only when no section is Blank; with no sections at all this
                 // stays "No".
-                if (LabelSectionList.Where(delegate(LabelSectionEntity lse) {
-                    return lse.SectionEffectID.Equals((int)Enum_SectionEffect.Blank);
-                }).Count().Equals(0)) {
+                if (LabelSectionList.Where(lse => lse.SectionEffectID.Equals((int)Enum_SectionEffect.Blank)).Count().Equals(0)) {
                     Activetabs = "Yes";
                 }
             }
@@ -105,9 +103,7 @@ namespace SollaDex
                         default:
                             break;
                     }
-                    List<BrandEntity> brand = this.brandEntityList.Where(delegate(BrandEntity be) {
-                        return be.BrandID.Equals(Convert.ToInt32(column["brandid"]));
-                    }).ToList<BrandEntity>();
+                    List<BrandEntity> brand = this.brandEntityList.Where(be => be.BrandID.Equals(Convert.ToInt32(column["brandid"]))).ToList();
                     // Reset per row so a row without a matching brand does not inherit the
                     // previous brand name.
                     objectContent = string.Empty;
