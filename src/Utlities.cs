@@ -1012,9 +1012,9 @@ namespace SollaDex
             g.ResetTransform();
 
             // This reduces to r.Y, so the box used below is the same as r.
-            int height = r.Y + r.Y + r.Height - (r.Y + r.Height);
+            int top = r.Y + r.Y + r.Height - (r.Y + r.Height);
 
-            Rectangle rotatedR = new Rectangle(r.X, height, r.Width, r.Height);
+            Rectangle rotatedR = new Rectangle(r.X, top, r.Width, r.Height);
 
             SizeF size = g.MeasureString(str, f);
             // Measured width and height swap after the turn: x is offset by half the text height
@@ -1036,9 +1036,9 @@ namespace SollaDex
             GraphicsState ss = g.Save();
             g.ResetTransform();
 
-            int height = r.Y + r.Y + r.Height - (r.Y + r.Height);
+            int top = r.Y + r.Y + r.Height - (r.Y + r.Height);
 
-            Rectangle rotatedR = new Rectangle(r.X, height, r.Width, r.Height);
+            Rectangle rotatedR = new Rectangle(r.X, top, r.Width, r.Height);
 
             SizeF size = g.MeasureString(str, f);
             int x = rotatedR.X + rotatedR.Width / 2 - (int)(size.Height / 2);
